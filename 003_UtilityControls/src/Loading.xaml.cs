@@ -1,0 +1,33 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace Utility.Controls
+{
+    public partial class Loading : UserControl
+    {
+        public string Title
+        {
+            get { return titleText.Text; }
+            set { titleText.Text = value; }
+        }
+
+        public Loading()
+        {
+            InitializeComponent();
+            // The storyboard repeats forever and is never stopped, so it keeps running even while
+            // the control is collapsed.
+            storyboard.Begin();
+        }
+
+        /// <summary>
+        /// 设置加载提示文本
+        /// </summary>
+        /// <param name="text">提示文本</param>
+        public void SetLoadingText(string text)
+        {
+            loadingText.Text = "正在载入: " + text + "请稍后。";
+        }
+    }
+}

@@ -12,7 +12,7 @@ namespace Membership.Model
         private string _name;
         private Int32 _preat;
 
-        private List<Nodes> _chines;
+        private List<Nodes> _chines = new List<Nodes>();
 
         public Int32 ID
         {
@@ -33,7 +33,7 @@ namespace Membership.Model
         }
 
         /// <summary>
-        /// Null until assigned; no list is created here.
+        /// Empty for a new node; children are added to this list.
         /// </summary>
         public List<Nodes> Chiners
         {

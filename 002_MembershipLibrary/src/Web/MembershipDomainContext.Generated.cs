@@ -9,7 +9,6 @@ namespace Membership.Library.Web
     using System.ServiceModel;
     using System.ServiceModel.DomainServices;
     using System.ServiceModel.DomainServices.Client;
-    using System.ServiceModel.DomainServices.Client.ApplicationServices;
     using System.ServiceModel.Web;
     using Membership.Library.Web;
 

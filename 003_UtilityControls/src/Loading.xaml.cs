@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 namespace Utility.Controls
@@ -16,8 +15,8 @@ namespace Utility.Controls
         public Loading()
         {
             InitializeComponent();
-            // The storyboard repeats forever and is never stopped, so it keeps running even while
-            // the control is collapsed.
+            // The storyboard repeats forever from here, so a Loading placed by itself spins;
+            // WindowHelper stops it while its indicator is collapsed.
             storyboard.Begin();
         }
 

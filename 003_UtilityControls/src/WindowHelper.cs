@@ -26,6 +26,7 @@ namespace Utility.Controls
             {
                 loading = new Loading();
                 loading.Visibility = Visibility.Collapsed;
+                loading.storyboard.Stop();
                 panel.Children.Add(loading);
             }
         }
@@ -37,6 +38,21 @@ namespace Utility.Controls
         /// <param name="panel">承载页面的容器</param>
         public static void JumpEditPage(string title, UserControl panel)
         {
+            if (loading == null)
+                return;
+            loading.Dispatcher.BeginInvoke(() => loading.Title = title);
+            ShowLoading(title);
+            loading.Dispatcher.BeginInvoke(() =>
+            {
+                var children = ((Panel)VisualTreeHelper.GetChild(Application.Current.RootVisual, 0)).Children;
+                for (int i = children.Count - 1; i >= 0; i--)
+                {
+                    if (children[i] != loading)
+                        children.RemoveAt(i);
+                }
+                children.Insert(0, panel);
+            });
+            HideLoading();
         }
 
         /// <summary>
@@ -51,6 +67,7 @@ namespace Utility.Controls
                 {
                     loading.Visibility = Visibility.Visible;
                     loading.SetLoadingText(message);
+                    loading.storyboard.Begin();
                 });
         }
 
@@ -60,7 +77,11 @@ namespace Utility.Controls
         public static void HideLoading()
         {
             if (loading != null)
-                loading.Dispatcher.BeginInvoke(() => loading.Visibility = Visibility.Collapsed);
+                loading.Dispatcher.BeginInvoke(() =>
+                {
+                    loading.Visibility = Visibility.Collapsed;
+                    loading.storyboard.Stop();
+                });
         }
     }
 }

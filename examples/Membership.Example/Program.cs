@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
 using Membership.Library;
 using Membership.Library.Web;
 using Membership.Model;
+using Utility.Controls;
 
 namespace Membership.Example
 {
@@ -21,6 +26,13 @@ namespace Membership.Example
             sales.Chiners.Add(new Nodes { ID = 4, Name = "华东组", preat = 2 });
             PrintTree(root, 0);
 
+            Grid grid = new Grid();
+            grid.Children.Add(new TextBlock { Text = "首页" });
+            new Application().RootVisual = new UserControl { Content = grid };
+            grid.Dispatcher.BeginInvoke(() => WindowHelper.HideLoading());
+            PrintWindow("启动", grid);
+            WindowHelper.ShowLoading("员工");
+            PrintWindow("ShowLoading", grid);
             try
             {
                 ShowEmployees(args.Length > 0 ? args[0] : "EmployeeAge > 30");
@@ -29,6 +41,28 @@ namespace Membership.Example
             {
                 Console.WriteLine("员工服务出错: " + e.Message);
             }
+            WindowHelper.HideLoading();
+            PrintWindow("HideLoading", grid);
+            WindowHelper.JumpEditPage("编辑员工", new UserControl { Content = new TextBlock { Text = "员工编辑页" } });
+            PrintWindow("JumpEditPage", grid);
+        }
+
+        /// <summary>
+        /// 在 UI 线程上打印加载指示器的状态和根面板中的元素
+        /// </summary>
+        private static void PrintWindow(string step, Grid grid)
+        {
+            ManualResetEvent printed = new ManualResetEvent(false);
+            grid.Dispatcher.BeginInvoke(() =>
+            {
+                Loading loading = grid.Children.OfType<Loading>().Single();
+                string text = ((TextBlock)loading.FindName("loadingText")).Text;
+                ClockState spinner = ((Storyboard)loading.FindName("storyboard")).GetCurrentState();
+                Console.WriteLine(step + ": 指示器 " + loading.Visibility + ", 标题 " + loading.Title + ", 文本 " + text + ", 动画 " + spinner);
+                Console.WriteLine("  根面板: " + string.Join(", ", grid.Children.Select(c => c.GetType().Name)));
+                printed.Set();
+            });
+            printed.WaitOne();
         }
 
         /// <summary>

@@ -4,12 +4,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using System.Runtime.Serialization;
 
 namespace System.ServiceModel.DomainServices.Client
@@ -28,11 +26,9 @@ namespace System.ServiceModel.DomainServices.Client
     }
 
     [DataContract]
-    public abstract class Entity : INotifyPropertyChanged
+    public abstract class Entity
     {
         internal DomainOperation _operation;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public virtual object GetIdentity()
         {
@@ -49,15 +45,10 @@ namespace System.ServiceModel.DomainServices.Client
             {
                 _operation = DomainOperation.Update;
             }
-            RaisePropertyChanged(propertyName);
         }
 
         protected void RaisePropertyChanged(string propertyName)
         {
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
         }
 
         protected void ValidateProperty(string propertyName, object value)
@@ -166,10 +157,6 @@ namespace System.ServiceModel.DomainServices.Client
 
         protected void ValidateMethod(string methodName, IDictionary<string, object> parameters)
         {
-            foreach (ParameterInfo parameter in GetType().GetMethod(methodName).GetParameters())
-            {
-                Validator.ValidateValue(parameters[parameter.Name], new ValidationContext(this) { MemberName = parameter.Name }, parameter.GetCustomAttributes<ValidationAttribute>());
-            }
         }
 
         protected EntityQuery<TEntity> CreateQuery<TEntity>(string queryName, IDictionary<string, object> parameters, bool hasSideEffects, bool isComposable) where TEntity : Entity
@@ -278,7 +265,6 @@ namespace System.ServiceModel.DomainServices.Client
     {
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
     public sealed class RoundtripOriginalAttribute : Attribute
     {
     }
@@ -286,7 +272,6 @@ namespace System.ServiceModel.DomainServices.Client
 
 namespace System.ServiceModel.Web
 {
-    [AttributeUsage(AttributeTargets.Method)]
     public sealed class WebGetAttribute : Attribute
     {
     }

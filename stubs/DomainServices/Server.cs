@@ -14,7 +14,6 @@ using System.ServiceModel.DomainServices.Server;
 
 namespace System.ServiceModel.DomainServices.Server
 {
-    [AttributeUsage(AttributeTargets.Class)]
     public sealed class EnableClientAccessAttribute : Attribute
     {
     }

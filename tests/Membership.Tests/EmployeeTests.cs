@@ -15,9 +15,6 @@ using MembershipDomainService = server::Membership.Library.Web.MembershipDomainS
 
 namespace Membership.Tests
 {
-    /// <summary>
-    /// Each test runs the domain service in-process on a free port, with an empty database of its own.
-    /// </summary>
     public class EmployeeTests : IDisposable
     {
         private readonly string _database = Path.GetTempFileName();

@@ -11,7 +11,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Linq;
 

@@ -4,15 +4,15 @@ using System.Collections.Generic;
 namespace Membership.Model
 {
     /// <summary>
-    /// One tree node; children are further Nodes instances held in Chiners.
+    /// One tree node; children are further Nodes instances held in Children.
     /// </summary>
     public class Nodes
     {
         private Int32 _id;
         private string _name;
-        private Int32 _preat;
+        private Int32 _parentID;
 
-        private List<Nodes> _chines = new List<Nodes>();
+        private List<Nodes> _children = new List<Nodes>();
 
         public Int32 ID
         {
@@ -26,19 +26,19 @@ namespace Membership.Model
             set { _name = value; }
         }
 
-        public Int32 preat
+        public Int32 ParentID
         {
-            get { return _preat; }
-            set { _preat = value; }
+            get { return _parentID; }
+            set { _parentID = value; }
         }
 
         /// <summary>
         /// Empty for a new node; children are added to this list.
         /// </summary>
-        public List<Nodes> Chiners
+        public List<Nodes> Children
         {
-            get { return _chines; }
-            set { _chines = value; }
+            get { return _children; }
+            set { _children = value; }
         }
     }
 }

@@ -20,10 +20,10 @@ namespace Membership.Example
         public static void Main(string[] args)
         {
             Nodes root = new Nodes { ID = 1, Name = "总部" };
-            Nodes sales = new Nodes { ID = 2, Name = "销售部", preat = 1 };
-            root.Chiners.Add(sales);
-            root.Chiners.Add(new Nodes { ID = 3, Name = "技术部", preat = 1 });
-            sales.Chiners.Add(new Nodes { ID = 4, Name = "华东组", preat = 2 });
+            Nodes sales = new Nodes { ID = 2, Name = "销售部", ParentID = 1 };
+            root.Children.Add(sales);
+            root.Children.Add(new Nodes { ID = 3, Name = "技术部", ParentID = 1 });
+            sales.Children.Add(new Nodes { ID = 4, Name = "华东组", ParentID = 2 });
             PrintTree(root, 0);
 
             Grid grid = new Grid();
@@ -105,7 +105,7 @@ namespace Membership.Example
         private static void PrintTree(Nodes node, int depth)
         {
             Console.WriteLine(new string(' ', depth * 2) + node.Name + " (" + node.ID + ")");
-            foreach (Nodes child in node.Chiners)
+            foreach (Nodes child in node.Children)
             {
                 PrintTree(child, depth + 1);
             }
